@@ -121,6 +121,27 @@ public partial class PlayerActions : MonoBehaviour
     }
 
     /// <summary>
+    /// A try is as many note presses as the level's melody has notes, held keys or not. A press
+    /// that comes when the try is full clears the pattern and starts a new try. A level without a
+    /// melody has no limit.
+    /// </summary>
+    private void HandleKeyPressLimit()
+    {
+        var levelPattern = _levelWorker.LevelPattern;
+        var isNotePressed = Input.GetButtonDown(KEY1) || Input.GetButtonDown(KEY2)
+            || Input.GetButtonDown(KEY3) || Input.GetButtonDown(KEY4) || Input.GetButtonDown(KEY5);
+        if (levelPattern == null || !isNotePressed)
+            return;
+
+        if (_keysPressCount >= levelPattern.Count)
+        {
+            _userPattern.Clear();
+            _keysPressCount = 0;
+        }
+        _keysPressCount++;
+    }
+
+    /// <summary>
     /// Only a press in this frame counts; holding an arrow does not.
     /// </summary>
     private bool CheckIfArrowsPressed()
