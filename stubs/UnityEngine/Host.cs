@@ -40,10 +40,10 @@ namespace UnityEngine
         /// </summary>
         public static void Step()
         {
-            foreach (var behaviour in Behaviours())
+            foreach (var behaviour in Live<MonoBehaviour>())
                 Begin(behaviour);
 
-            var colliders = Objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<Collider>()).ToList();
+            var colliders = Live<Collider>();
             var touching = new List<(Collider, Collider)>();
             for (var i = 0; i < colliders.Count; i++)
             {
@@ -59,7 +59,7 @@ namespace UnityEngine
                 Send(pair, "OnTriggerExit");
             _touching = touching;
 
-            foreach (var behaviour in Behaviours())
+            foreach (var behaviour in Live<MonoBehaviour>())
             {
                 if (IsLive(behaviour))
                 {
@@ -72,9 +72,9 @@ namespace UnityEngine
                 Load(index);
         }
 
-        private static List<MonoBehaviour> Behaviours()
+        private static List<T> Live<T>()
         {
-            return Objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            return Objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToList();
         }
 
         private static bool IsLive(Component component)
