@@ -99,24 +99,19 @@ public partial class PlayerActions : MonoBehaviour
     /// </summary>
     private void AddValidKeyToPattern()
     {
-        var isButtonPressed = Input.GetButtonDown(KEY1);
-        if (isButtonPressed && _allowedKeys.Contains(KeyTypeEnum.Key1))
+        if (Input.GetButtonDown(KEY1) && _allowedKeys.Contains(KeyTypeEnum.Key1))
             _userPattern.Add(KeyTypeEnum.Key1);
 
-        isButtonPressed = Input.GetButtonDown(KEY2);
-        if (isButtonPressed && _allowedKeys.Contains(KeyTypeEnum.Key2))
+        if (Input.GetButtonDown(KEY2) && _allowedKeys.Contains(KeyTypeEnum.Key2))
             _userPattern.Add(KeyTypeEnum.Key2);
 
-        isButtonPressed = Input.GetButtonDown(KEY3);
-        if (isButtonPressed && _allowedKeys.Contains(KeyTypeEnum.Key3))
+        if (Input.GetButtonDown(KEY3) && _allowedKeys.Contains(KeyTypeEnum.Key3))
             _userPattern.Add(KeyTypeEnum.Key3);
 
-        isButtonPressed = Input.GetButtonDown(KEY4);
-        if (isButtonPressed && _allowedKeys.Contains(KeyTypeEnum.Key4))
+        if (Input.GetButtonDown(KEY4) && _allowedKeys.Contains(KeyTypeEnum.Key4))
             _userPattern.Add(KeyTypeEnum.Key4);
 
-        isButtonPressed = Input.GetButtonDown(KEY5);
-        if (isButtonPressed && _allowedKeys.Contains(KeyTypeEnum.Key5))
+        if (Input.GetButtonDown(KEY5) && _allowedKeys.Contains(KeyTypeEnum.Key5))
             _userPattern.Add(KeyTypeEnum.Key5);
     }
 
